@@ -42,6 +42,7 @@ public class SignInTests {
 		button.SendMessage("Start");
 		button.SendMessage("OnMouseUp");
 		Assert.NotNull(renderer.material);
+		Assert.DoesNotContain("Leaderboard", Log);
 		button.SendMessage("OnMouseUp");
 		Assert.Contains("showLeaderBoards < Leaderboard ID >", Log);
 	}
